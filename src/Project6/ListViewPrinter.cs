@@ -75,7 +75,7 @@ namespace SyroLor
                 printDoc.DefaultPageSettings.Landscape = isLandscape;
                 printDoc.DefaultPageSettings.Margins = pageMargins;
 
-                PrintPreviewDialog previewDialog = new PrintPreviewDialog();
+                PrintPreviewDialog previewDialog = new CustomPrintPreviewDialog();
                 previewDialog.Document = printDoc;
                 previewDialog.WindowState = FormWindowState.Maximized;
                 previewDialog.ShowDialog();

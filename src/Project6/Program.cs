@@ -13,7 +13,7 @@ namespace SyroLor
         static void Main()
         {
             // اگر ویندوز Vista به بعد باشد، DPIAware را تنظیم می‌کنیم
-            if (Environment.OSVersion.Version.Major >= 6)
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6)
             {
                 SetProcessDPIAware();
             }
