@@ -15,11 +15,12 @@ namespace SyroLor.Tests
     {
         const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
-        public static T Get<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, All).GetValue(owner);
+        static FieldInfo Field(Type type, string name) =>
+            type.GetField(name, All) ?? Field(type.BaseType, name);
 
-        public static void Set(object owner, string name, object value) =>
-            owner.GetType().GetField(name, All).SetValue(owner, value);
+        public static T Get<T>(object owner, string name) => (T)Field(owner.GetType(), name).GetValue(owner);
+
+        public static void Set(object owner, string name, object value) => Field(owner.GetType(), name).SetValue(owner, value);
 
         public static object Call(object owner, string name, params object[] args) =>
             owner.GetType().GetMethod(name, All).Invoke(owner, args);
@@ -44,42 +45,53 @@ namespace SyroLor.Tests
             return form;
         }
 
-        // Runs action; the first box it opens of type T (any box when T is Form) is handed to answer.
-        public static void Answer<T>(Action action, Action<T> answer) where T : Form
+        // Runs action; each box it opens, newest first, is handed to the next answer in turn.
+        public static void Answer(Action action, params Action<Form>[] answers)
         {
-            int before = Application.OpenForms.Count;
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            var answered = new System.Collections.Generic.List<Form>();
             Exception failure = null;
-            T answered = null;
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                var box = Application.OpenForms.Cast<Form>().Skip(before).OfType<T>().LastOrDefault();
-                if (box == null || !box.Visible) return;
+                var box = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !before.Contains(f) && !answered.Contains(f));
+                if (box == null) return;
                 timer.Stop();
-                answered = box;
-                try { answer(box); }
-                catch (Exception ex) { failure = ex; box.Close(); }
+                answered.Add(box);
+                try { answers[answered.Count - 1](box); }
+                catch (Exception ex) { failure = failure ?? ex; box.Close(); }
+                if (answered.Count < answers.Length) timer.Start();
             };
             timer.Start();
             try { action(); } finally { timer.Dispose(); }
             // Mono finalizes an undisposed dialog by touching its owner, which a test has closed by then.
-            answered?.Dispose();
+            answered.ForEach(box => box.Dispose());
             if (failure != null) throw failure;
         }
+
+        public static void Answer<T>(Action action, Action<T> answer) where T : Form => Answer(action, box => answer((T)box));
+
+        public static string MessageText(Form box)
+        {
+            var field = box.GetType().GetField("msgbox_text", All);
+            return field != null ? (string)field.GetValue(box) : box.Text;
+        }
+
+        // Answers Mono's file dialog with a path, as a user types it and presses the dialog's button.
+        public static Action<Form> FileDialog(string path) => box =>
+        {
+            var dialog = Get<CommonDialog>(box, "owner");
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+            Get<Button>(dialog, "openSaveButton").PerformClick();
+        };
 
         // Runs action and closes the message box it shows; returns the box's text (null if none showed).
         public static string Message(Action action)
         {
             string text = null;
-            Answer<Form>(action, box =>
-            {
-                var field = box.GetType().GetField("msgbox_text", All);
-                text = field != null ? (string)field.GetValue(box) : box.Text;
-                box.Close();
-            });
+            Answer(action, box => { text = MessageText(box); box.Close(); });
             return text;
         }
 
-        public static ListViewItem Row(params string[] cells) => new ListViewItem(cells);
     }
 }
