@@ -260,16 +260,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     g.DrawString((y2Min + (y2Max - y2Min) * i / 5).ToString("0.#"), area.AxisY2.LabelStyle.Font, Brushes.Black, plot.Right + 2, gy - size.Height / 2);
             }
 
-            // Point labels along X: at most eight, spread over the visible points.
+            // Point labels along X: one every 160 pixels at most, spread over the visible points.
             var visible = Series.Count > 0 ? Series[0].Points.Where(p => p.XValue >= xMin && p.XValue <= xMax).ToList() : new System.Collections.Generic.List<DataPoint>();
-            int step = Math.Max(1, (int)Math.Ceiling(visible.Count / 8.0));
+            int step = Math.Max(1, (int)Math.Ceiling(visible.Count / Math.Max(1.0, plot.Width / 160)));
             for (int i = 0; i < visible.Count; i += step)
             {
                 float gx = (float)(plot.Left + (visible[i].XValue - xMin) / (xMax - xMin) * plot.Width);
                 if (area.AxisX.MajorGrid.Enabled)
                     using (var pen = new Pen(area.AxisX.MajorGrid.LineColor))
                         g.DrawLine(pen, gx, plot.Top, gx, plot.Bottom);
-                g.DrawString(visible[i].AxisLabel, area.AxisX.LabelStyle.Font, Brushes.Black, new RectangleF(gx - 60, plot.Bottom + 2, 120, 45), new StringFormat { Alignment = StringAlignment.Center });
+                g.DrawString(visible[i].AxisLabel, area.AxisX.LabelStyle.Font, Brushes.Black, new RectangleF(gx - 80, plot.Bottom + 2, 160, 45), new StringFormat { Alignment = StringAlignment.Center });
             }
 
             g.DrawRectangle(Pens.Black, plot);

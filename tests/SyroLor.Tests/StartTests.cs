@@ -29,7 +29,7 @@ namespace SyroLor.Tests
             Assert.Equal(Environment.GetEnvironmentVariable("SYROLOR_WIFI_SSID") ?? "SyroLor-WiFi", UI.Get<TextBox>(form, "textBoxWiFiName").Text);
         }
 
-        // J17: Help → support opens the support box.
+        // J17: Help → support opens the support box. (Video and manual go to Windows' shell; Mono cannot start an opener here.)
         [Fact]
         public void Help_support_opens_the_support_box()
         {
