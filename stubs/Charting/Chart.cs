@@ -15,7 +15,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public enum SeriesChartType { Line }
     public enum MarkerStyle { None, Square, Circle }
     public enum AxisType { Primary, Secondary }
-    public enum AxisEnabled { Auto, True, False }
+    public enum AxisEnabled { Auto, True }
 
     public class ViewEventArgs : EventArgs
     {
