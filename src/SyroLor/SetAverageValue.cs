@@ -32,6 +32,7 @@ namespace SyroLor
             numericAverage.Minimum = 1;
             numericAverage.Maximum = int.MaxValue;
             numericAverage.DecimalPlaces = 0;
+            numericAverage.RightToLeft = RightToLeft.No;
             numericAverage.Value = Form1.averageValue;
 
             btnOK = new Button();
