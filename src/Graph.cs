@@ -911,11 +911,13 @@ namespace SyroLor
                 case "temp":
                     splitContainer.Visible = true;
                     chartCombined.Visible = false;
+                    splitContainer.Panel1Collapsed = false;
                     splitContainer.Panel2Collapsed = true;
                     break;
                 case "hum":
                     splitContainer.Visible = true;
                     chartCombined.Visible = false;
+                    splitContainer.Panel2Collapsed = false;
                     splitContainer.Panel1Collapsed = true;
                     break;
                 case "both":

@@ -78,6 +78,12 @@ namespace SyroLor.Tests
 
                 Assert.True(Drawn(PrintPage(graph), 200));
 
+                UI.Call(graph, "ChangeChartDisplay", "temp");
+                UI.Call(graph, "ChangeChartDisplay", "hum");
+                var split = UI.Get<SplitContainer>(graph, "splitContainer");
+                Assert.True(split.Panel1Collapsed);
+                Assert.False(split.Panel2Collapsed);
+
                 UI.Call(graph, "ChangeChartDisplay", "combined");
                 var combined = UI.Get<Chart>(graph, "chartCombined");
                 Assert.Equal(8, combined.Series["دما"].Points.Count);
