@@ -112,6 +112,7 @@ namespace SyroLor.Tests
             ApplyData();
             Assert.Equal(new[] { "30", "15", "25" }, Column(Data, 1));
             Assert.Equal(new[] { "1", "2", "3" }, Data.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+            Assert.True(Data.Items[0].Bounds.Contains(Data.Items[0].SubItems[1].Bounds)); // the cell is drawn in its row
             Check("checkBoxDateFilterData", false);
 
             Check("checkBoxTimeFilterData");
@@ -184,6 +185,7 @@ namespace SyroLor.Tests
             UI.Click(form, "btnApplyAlarmFilter_Click");
             Assert.Equal(new[] { "11:00:00", "12:00:00" }, Column(Alarms, 3));
             Assert.Equal("1", Alarms.Items[0].Text);
+            Assert.True(Alarms.Items[0].Bounds.Contains(Alarms.Items[0].SubItems[3].Bounds)); // the cell is drawn in its row
             Check("checkBoxDateFilterAlarm", false);
 
             Check("checkBoxTimeFilterAlarm");

@@ -1015,7 +1015,7 @@ namespace SyroLor
                 {
                     foreach (ListViewItem item in temporaryResult)
                     {
-                        listViewData.Items.Add((ListViewItem)item.Clone());
+                        listViewData.Items.Add(CopyOfRow(item));
                     }
                 }
                 else
@@ -1081,7 +1081,7 @@ namespace SyroLor
             {
                 foreach (ListViewItem item in temporaryResult)
                 {
-                    listViewData.Items.Add((ListViewItem)item.Clone());
+                    listViewData.Items.Add(CopyOfRow(item));
                 }
             } // else
 
@@ -1207,6 +1207,12 @@ namespace SyroLor
             {
                 lv.Items[j].Text = (j + 1).ToString();
             }
+        }
+
+        // Mono's ListViewItem.Clone leaves the copy's cells owned by the source row, so they are not drawn in a shown table
+        private static ListViewItem CopyOfRow(ListViewItem item)
+        {
+            return new ListViewItem(item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(cell => cell.Text).ToArray());
         }
 
         private void textBoxut_Click(object sender, EventArgs e)
@@ -1633,7 +1639,7 @@ namespace SyroLor
             {
                 if (!checkBoxDateFilterAlarm.Checked || rtc.RTC_Is_Date_Jalali_Between(rtc.RTC_String_to_Date_Jalali(item.SubItems[4].Text), rtc.RTC_String_to_Date_Jalali(startDate), rtc.RTC_String_to_Date_Jalali(endDate)))
                     if (!checkBoxTimeFilterAlarm.Checked || rtc.RTC_Is_Time_Between(rtc.RTC_String_to_Time(item.SubItems[3].Text), rtc.RTC_String_to_Time(startTime), rtc.RTC_String_to_Time(endTime)))
-                        listViewAlarm.Items.Add((ListViewItem)item.Clone());
+                        listViewAlarm.Items.Add(CopyOfRow(item));
             } // foreach
 
             // بازاندیس کردن آیتم ها
