@@ -482,8 +482,8 @@ namespace SyroLor
                     double tempValue = double.Parse(mainListView.Items[i].SubItems[1].Text);
                     double humValue = double.Parse(mainListView.Items[i].SubItems[2].Text);
 
-                    chartCombined.Series["دما"].Points.AddXY(label, tempValue);
-                    chartCombined.Series["رطوبت"].Points.AddXY(label, humValue);
+                    chartCombined.Series["دما"].Points.Add(new DataPoint { XValue = i, YValues = new double[] { tempValue }, AxisLabel = label });
+                    chartCombined.Series["رطوبت"].Points.Add(new DataPoint { XValue = i, YValues = new double[] { humValue }, AxisLabel = label });
                 }
                 catch
                 {

@@ -344,7 +344,8 @@ namespace SyroLor
                     PrintDialog dialog = new PrintDialog();
                     dialog.PrinterSettings = new PrinterSettings();
                     dialog.PrinterSettings.PrinterName = cmbPrinter.SelectedItem.ToString();
-                    dialog.ShowDialog();
+                    if (dialog.ShowDialog() == DialogResult.OK)
+                        cmbPrinter.SelectedItem = dialog.PrinterSettings.PrinterName;
                 }
                 catch (Exception ex)
                 {

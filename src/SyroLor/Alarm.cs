@@ -155,6 +155,10 @@ namespace SyroLor
             {
                 switch (AlarmNumberDecode(alarmNumber))
                 {
+                    case Alarm.ALARM_SENSORX_NC:
+                    case Alarm.ALARM_SENSORX_SC:
+                        retStr = ALARM_TYPE_SENSOR_DIS_STRING;
+                        break;
                     case Alarm.ALARM_SENSORX_HWAR:
                         retStr = ALARM_TYPE_HWAR_STRING;
                         break;

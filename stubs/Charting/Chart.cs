@@ -107,22 +107,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPointCollection : Collection<DataPoint>
     {
-        // A label as X value places the point at its index (1, 2, ...), as an indexed series does.
-        public int AddXY(object xValue, params double[] yValue)
-        {
-            var point = new DataPoint { YValues = yValue };
-            if (xValue is string label)
-            {
-                point.XValue = Count + 1;
-                point.AxisLabel = label;
-            }
-            else
-            {
-                point.XValue = Convert.ToDouble(xValue);
-            }
-            Add(point);
-            return Count - 1;
-        }
     }
 
     public class Series

@@ -48,7 +48,7 @@ namespace SyroLor.Tests
             Enumerable.Range(0, 40).Any(i => page.GetPixel(100 + i * 15, top + i * 10).ToArgb() != Color.White.ToArgb());
 
         // J13: one point a row in each chart, labelled with its date and time; the date range is the first and last row;
-        // a drag zooms both charts, a right click resets; the combined view fills both series; the page prints the charts.
+        // a drag zooms both charts, a right click resets; the combined view fills both series and zooms; the page prints the charts.
         [Fact]
         public void Chart_draws_each_row_zooms_and_prints()
         {
@@ -88,6 +88,10 @@ namespace SyroLor.Tests
                 var combined = UI.Get<Chart>(graph, "chartCombined");
                 Assert.Equal(8, combined.Series["دما"].Points.Count);
                 Assert.Equal(50.1, combined.Series["رطوبت"].Points[0].YValues[0]);
+                plot = (Rectangle)typeof(Chart).GetProperty("PlotArea", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(combined);
+                UI.Call(combined, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, plot.Left + plot.Width / 4, y, 0));
+                UI.Call(combined, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, plot.Right - plot.Width / 4, y, 0));
+                Assert.Equal("1404/05/01 00:45:00", UI.Get<string>(graph, "zoomedStartDateText"));
                 graph.Close();
             });
         }

@@ -73,6 +73,17 @@ namespace SyroLor.Tests
                 Assert.True(UI.Get<Button>(form, "buttonSendAlarm").Enabled);
                 Assert.True(UI.Get<TextBox>(form, "textBoxStartDate").Enabled);
                 Assert.True(UI.Get<ToolStripMenuItem>(form, "setWiFiSettingToolStripMenuItem").Enabled);
+
+                // The device reconnects before its old connection ends: the old one closing leaves the new one in use.
+                var old = device.Client;
+                device.Client = new TcpClient("127.0.0.1", 5000);
+                device.Reader = new StreamReader(device.Client.GetStream(), Encoding.ASCII);
+                UI.Pump(() => false, 300);
+                old.Close();
+                UI.Pump(() => false, 300);
+                Assert.True(UI.Get<Button>(form, "btnSend").Enabled);
+                Assert.Equal("\"S:10/12/2026E:11/12/2026\"D", device.Read("btnSend_Click"));
+
                 UI.Click(form, "btnStart_Click");
                 UI.Pump(() => UI.Get<Label>(form, "labelConnectionState").Text == "قطع");
                 Assert.Equal("قطع", UI.Get<Label>(form, "labelConnectionState").Text);
@@ -104,23 +115,24 @@ namespace SyroLor.Tests
             }
         }
 
-        // J5: alarm codes become their cause and type; codes of 25 and over show no values; padding adds no row.
+        // J5: alarm codes become their cause and type, a sensor's disconnect too; codes of 25 and over show no values; padding adds no row.
         [Fact]
         public void Alarm_read_fills_the_alarm_table_with_cause_and_type()
         {
             using (var device = new Device())
             {
                 string line = "10/12/202610:00:000285027005" + "10/12/202611:00:000650060011" + "11/12/202612:00:000000000025"
-                    + Device.Pad("00/00/000000:00:000000000000", 12);
+                    + "11/12/202613:00:000000000007" + Device.Pad("00/00/000000:00:000000000000", 11);
 
                 string request = device.Read("buttonSendAlarm_Click", line);
 
                 Assert.Equal("\"S:10/12/2026E:11/12/2026\"A", request);
                 var rows = UI.Get<ListView>(device.Form, "listViewAlarm").Items.Cast<ListViewItem>().Select(Row).ToList();
-                Assert.Equal(3, rows.Count);
+                Assert.Equal(4, rows.Count);
                 Assert.Equal(new[] { "1", "دما", "حداکثر هشدار", "10:00:00", "1405/09/19", "28.5", "27" }, rows[0]);
                 Assert.Equal(new[] { "2", "رطوبت", "حداکثر هشدار", "11:00:00", "1405/09/19", "65", "60" }, rows[1]);
                 Assert.Equal(new[] { "3", "برق", "قطع برق", "12:00:00", "1405/09/20", "", "" }, rows[2]);
+                Assert.Equal(new[] { "رطوبت", "اتصال" }, rows[3].Skip(1).Take(2));
             }
         }
 

@@ -82,13 +82,14 @@ namespace SyroLor.Tests
             form.Close();
         }
 
-        // J15: printing the data table asks its title, then the print settings with the printers installed.
+        // J15: printing the data table asks its title, then the print settings with the printers installed;
+        // the printer chosen in its printer dialog becomes the settings' printer.
         [Fact]
         public void Table_print_asks_the_title_then_the_print_settings()
         {
             var form = UI.ShowMain();
             UI.Call(form, "addToListView", "23.5", "45.6", "10:15:00", "1405/09/19");
-            string title = null;
+            string title = null, chosen = null, shown = null;
             int printers = 0;
             UI.Answer(() => UI.Click(form, "btnPrintPreview_Click"),
                 box =>
@@ -96,9 +97,23 @@ namespace SyroLor.Tests
                     title = ((TitleDialogForm)box).Controls.OfType<TextBox>().Single().Text;
                     box.Controls.OfType<Button>().First(b => b.Text == "تأیید").PerformClick();
                 },
-                box => { printers = UI.Get<ComboBox>((PrintSettingsForm)box, "cmbPrinter").Items.Count; box.Close(); });
+                box =>
+                {
+                    var printer = UI.Get<ComboBox>((PrintSettingsForm)box, "cmbPrinter");
+                    printers = printer.Items.Count;
+                    UI.Answer(() => UI.Click(box, "BtnPrinterProperties_Click"), dialog =>
+                    {
+                        var print = UI.Get<CommonDialog>(dialog, "owner");
+                        var names = UI.Get<ComboBox>(print, "printer_combo");
+                        names.SelectedItem = chosen = names.Items.Cast<string>().First(name => name != (string)printer.SelectedItem);
+                        UI.Get<Button>(print, "accept_button").PerformClick();
+                    });
+                    shown = (string)printer.SelectedItem;
+                    box.Close();
+                });
             Assert.Equal("گزارش", title);
             Assert.Equal(PrinterSettings.InstalledPrinters.Count, printers);
+            Assert.Equal(chosen, shown);
             form.Close();
         }
     }

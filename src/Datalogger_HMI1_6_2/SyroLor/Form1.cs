@@ -193,7 +193,7 @@ namespace SyroLor
 
         private async Task HandleClientAsync(Socket sock, CancellationToken ct)
         {
-
+            NetworkStream stream = null;   // this client's own stream; the fields hold the newest client's
 
             try
             {
@@ -202,7 +202,7 @@ namespace SyroLor
                 try { sock.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, true); } catch {}
 
                 _clientSocket = sock;
-                _clientStream = new NetworkStream(sock, ownsSocket: true);
+                _clientStream = stream = new NetworkStream(sock, ownsSocket: true);
                 _connected = true;
 
                 this.BeginInvoke(new Action(() => btnSend.Enabled = true));
@@ -219,7 +219,7 @@ namespace SyroLor
 
                 while (!ct.IsCancellationRequested)
                 {
-                    int n = await _clientStream.ReadAsync(buf, 0, buf.Length, ct).ConfigureAwait(false);
+                    int n = await stream.ReadAsync(buf, 0, buf.Length, ct).ConfigureAwait(false);
                     if (n == 0) break;
                     for (int i = 0; i < n; i++) acc.Add(buf[i]);
 
@@ -241,13 +241,14 @@ namespace SyroLor
             catch (SocketException ex) { Append($"Socket error ({ex.ErrorCode}): {ex.Message}\r\n"); }
             finally
             {
-                _connected = false;
-                this.BeginInvoke(new Action(() => btnSend.Enabled = false));
-                this.BeginInvoke(new Action(() => buttonSendAlarm.Enabled = false));
+                bool current = _clientSocket == sock;   // a newer client's connection is left to its own handler
+                if (current) _connected = false;
+                if (current) this.BeginInvoke(new Action(() => btnSend.Enabled = false));
+                if (current) this.BeginInvoke(new Action(() => buttonSendAlarm.Enabled = false));
                 Append("Client disconnected\r\n");
-                try { _clientStream?.Dispose(); } catch { }
-                try { _clientSocket?.Dispose(); } catch { }
-                _clientStream = null; _clientSocket = null;
+                try { stream?.Dispose(); } catch { }
+                try { sock.Dispose(); } catch { }
+                if (current) { _clientStream = null; _clientSocket = null; }
             }
         }
 
@@ -442,8 +443,12 @@ namespace SyroLor
         }
 
 
+        private bool controlsScaled;   // the designed positions, sizes and fonts are scaled once; a resize must not scale them again
+
         private void ScaleAllControls(Control parent, float factor)
         {
+            if (controlsScaled) return;
+            controlsScaled = true;
             foreach (Control ctrl in GetAllControls(parent))
             {
                 // Reposition
