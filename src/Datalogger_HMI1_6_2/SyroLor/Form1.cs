@@ -242,9 +242,12 @@ namespace SyroLor
             finally
             {
                 bool current = _clientSocket == sock;   // a newer client's connection is left to its own handler
-                if (current) _connected = false;
-                if (current) this.BeginInvoke(new Action(() => btnSend.Enabled = false));
-                if (current) this.BeginInvoke(new Action(() => buttonSendAlarm.Enabled = false));
+                if (current)
+                {
+                    _connected = false;
+                    this.BeginInvoke(new Action(() => btnSend.Enabled = false));
+                    this.BeginInvoke(new Action(() => buttonSendAlarm.Enabled = false));
+                }
                 Append("Client disconnected\r\n");
                 try { stream?.Dispose(); } catch { }
                 try { sock.Dispose(); } catch { }
