@@ -82,7 +82,7 @@ namespace SyroLor
 
             try
             {
-                alarmNumber = (short)Int16.Parse(alarmN);
+                alarmNumber = Int16.Parse(alarmN);
             }
             catch
             {
@@ -144,7 +144,7 @@ namespace SyroLor
 
             try
             {
-                alarmNumber = (short)Int16.Parse(alarmN);
+                alarmNumber = Int16.Parse(alarmN);
             }
             catch
             {

@@ -180,8 +180,7 @@ namespace SyroLor
                 {
                     while (!_cts.IsCancellationRequested)
                     {
-                        var s = await _listener.AcceptSocketAsync().ConfigureAwait(false);
-                        var sock = s;
+                        var sock = await _listener.AcceptSocketAsync().ConfigureAwait(false);
                         _ = HandleClientAsync(sock, _cts.Token); // به ترد UI نمی‌چسبد
                     }
                 }
@@ -624,11 +623,9 @@ namespace SyroLor
                 return;
             }
 
-            string dateJalali = textBoxStartDate.Text.ToString();
-            string textStart = rtc.RTC_Jalali_Date_to_Gre(dateJalali);
+            string textStart = rtc.RTC_Jalali_Date_to_Gre(textBoxStartDate.Text);
 
-            dateJalali =textBoxEndDate.Text.ToString();
-            string textEnd = rtc.RTC_Jalali_Date_to_Gre(dateJalali);
+            string textEnd = rtc.RTC_Jalali_Date_to_Gre(textBoxEndDate.Text);
 
 
 
@@ -780,14 +777,12 @@ namespace SyroLor
                 return;
             }
 
-            string dateJalali = textBoxStartDate.Text.ToString();
-            string textBoxDateGre = rtc.RTC_Jalali_Date_to_Gre(dateJalali);
+            string textStart = rtc.RTC_Jalali_Date_to_Gre(textBoxStartDate.Text);
 
-            dateJalali = textBoxEndDate.Text.ToString();
-            string textBoxDateGreEnd = rtc.RTC_Jalali_Date_to_Gre(dateJalali);
+            string textEnd = rtc.RTC_Jalali_Date_to_Gre(textBoxEndDate.Text);
 
 
-            string packet = $"\"S:{textBoxDateGre}E:{textBoxDateGreEnd}\"A";
+            string packet = $"\"S:{textStart}E:{textEnd}\"A";
 
 
             listViewAlarm.Items.Clear();
@@ -1729,7 +1724,7 @@ namespace SyroLor
             }
             if (alarmVal == 0) return;
 
-            if (alarmVal >= 25)
+            if (alarmVal >= Alarm.ALARM_POWER_GO)
             {
                 validValue = "";
                 value = "";

@@ -153,8 +153,7 @@ namespace SyroLor
                 }
                 else
                 {
-                    int rowsPerPage = maxRowsPerPage;
-                    totalPages = (int)Math.Ceiling((double)totalRows / rowsPerPage);
+                    totalPages = (int)Math.Ceiling((double)totalRows / maxRowsPerPage);
                     if (totalPages < 1) totalPages = 1;
                 }
             }
