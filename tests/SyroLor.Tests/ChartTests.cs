@@ -47,7 +47,7 @@ namespace SyroLor.Tests
         static bool Drawn(Bitmap page, int top) =>
             Enumerable.Range(0, 40).Any(i => page.GetPixel(100 + i * 15, top + i * 10).ToArgb() != Color.White.ToArgb());
 
-        // J13: one point a row in each chart, labelled with its date and time; the date range is the first and last row;
+        // One point a row in each chart, labelled with its date and time; the date range is the first and last row;
         // a drag zooms both charts, a right click resets; the combined view fills both series and zooms; the page prints the charts.
         [Fact]
         public void Chart_draws_each_row_zooms_and_prints()
@@ -96,7 +96,7 @@ namespace SyroLor.Tests
             });
         }
 
-        // J14: the daily report groups two days of 96 readings into 96 rows of means and prints the table's first and last dates.
+        // The daily report groups two days of 96 readings into 96 rows of means and prints the table's first and last dates.
         [Fact]
         public void Report_averages_two_days_into_96_rows()
         {

@@ -62,7 +62,7 @@ namespace SyroLor.Tests
     {
         static string[] Row(ListViewItem item) => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
 
-        // J2: connecting starts the server; the device's connection enables reading; pressing again disconnects.
+        // Connecting starts the server; the device's connection enables reading; pressing again disconnects.
         [Fact]
         public void Connect_enables_reading_and_pressing_again_disconnects()
         {
@@ -91,7 +91,7 @@ namespace SyroLor.Tests
             }
         }
 
-        // J4: the request carries the Gregorian days; padding and sensor faults give no row; tenths become values.
+        // The request carries the Gregorian days; padding and sensor faults give no row; tenths become values.
         [Fact]
         public void Data_read_fills_the_table_with_the_valid_readings()
         {
@@ -115,7 +115,7 @@ namespace SyroLor.Tests
             }
         }
 
-        // J5: alarm codes become their cause and type, a sensor's disconnect too; codes of 25 and over show no values; padding adds no row.
+        // Alarm codes become their cause and type, a sensor's disconnect too; codes of 25 and over show no values; padding adds no row.
         [Fact]
         public void Alarm_read_fills_the_alarm_table_with_cause_and_type()
         {
@@ -136,7 +136,7 @@ namespace SyroLor.Tests
             }
         }
 
-        // J6: the WiFi dialog sends the typed name to the device; an empty name is refused with the program's warning.
+        // The WiFi dialog sends the typed name to the device; an empty name is refused with the program's warning.
         [Fact]
         public void WiFi_dialog_sends_the_new_name_to_the_device()
         {

@@ -5,7 +5,7 @@ namespace SyroLor.Tests
 {
     public class DialogTests
     {
-        // J3: a date box opens DatePickerShamsi; the day list shortens to the month; the choice comes back as yyyy/MM/dd.
+        // A date box opens DatePickerShamsi; the day list shortens to the month; the choice comes back as yyyy/MM/dd.
         [Fact]
         public void Date_box_returns_the_picked_Jalali_date()
         {
@@ -54,7 +54,7 @@ namespace SyroLor.Tests
             form.Close();
         }
 
-        // J7: Settings → averaging length sets Form1.averageValue; zero is not taken.
+        // Settings → averaging length sets Form1.averageValue; zero is not taken.
         [Fact]
         public void Averaging_length_dialog_sets_the_group_length()
         {

@@ -55,7 +55,7 @@ namespace SyroLor.Tests
             return pages;
         }
 
-        // J15/J16 paging: the pages' rows add up to the table, every page but the last is full, the footer counts the pages,
+        // Table paging: the pages' rows add up to the table, every page but the last is full, the footer counts the pages,
         // and an empty table prints one page.
         [Fact]
         public void Table_prints_in_full_pages_numbered_page_of_pages()
@@ -72,7 +72,7 @@ namespace SyroLor.Tests
             Assert.Single(PrintAll(new ListViewPrinter(empty), empty));
         }
 
-        // J15 and J16: with an empty table, both print buttons give the program's message and open nothing else.
+        // With an empty table, both print buttons give the program's message and open nothing else.
         [Fact]
         public void Print_buttons_refuse_an_empty_table()
         {
@@ -82,7 +82,7 @@ namespace SyroLor.Tests
             form.Close();
         }
 
-        // J15: printing the data table asks its title, then the print settings with the printers installed;
+        // Printing the data table asks its title, then the print settings with the printers installed;
         // the printer chosen in its printer dialog becomes the settings' printer.
         [Fact]
         public void Table_print_asks_the_title_then_the_print_settings()

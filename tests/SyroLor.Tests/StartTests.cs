@@ -7,7 +7,7 @@ namespace SyroLor.Tests
 {
     public class StartTests
     {
-        // J1: Program.Main opens Form1; its Load gives the tables their columns, its timers the date and WiFi name.
+        // Program.Main opens Form1; its Load gives the tables their columns, its timers the date and WiFi name.
         [Fact]
         public void Program_opens_the_main_window_with_date_clock_and_wifi_name()
         {
@@ -29,7 +29,7 @@ namespace SyroLor.Tests
             Assert.Equal(Environment.GetEnvironmentVariable("SYROLOR_WIFI_SSID") ?? "SyroLor-WiFi", UI.Get<TextBox>(form, "textBoxWiFiName").Text);
         }
 
-        // J17: Help → support opens the support box. (Video and manual go to Windows' shell; Mono cannot start an opener here.)
+        // Help → support opens the support box. (Video and manual go to Windows' shell; Mono cannot start an opener here.)
         [Fact]
         public void Help_support_opens_the_support_box()
         {

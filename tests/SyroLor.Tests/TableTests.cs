@@ -64,7 +64,7 @@ namespace SyroLor.Tests
         void Check(string box, bool on = true) => UI.Get<CheckBox>(form, box).Checked = on;
         void Type(string box, string text) => UI.Get<TextBox>(form, box).Text = text;
 
-        // J10 and J12: a data table loaded from a file and saved again gives the same file.
+        // A data table loaded from a file and saved again gives the same file.
         [Fact]
         public void Data_table_saved_as_rdl_loads_back_the_same()
         {
@@ -80,7 +80,7 @@ namespace SyroLor.Tests
             Assert.Equal(System.IO.File.ReadAllLines(source), System.IO.File.ReadAllLines(saved));
         }
 
-        // J11 and J12: the alarm table saved and dropped back goes into the alarm table; a file of neither kind is refused.
+        // The alarm table saved and dropped back goes into the alarm table; a file of neither kind is refused.
         [Fact]
         public void Alarm_table_saved_as_rdl_loads_back_into_the_alarm_table_and_unknown_files_are_refused()
         {
@@ -99,7 +99,7 @@ namespace SyroLor.Tests
             Assert.Equal(2, Alarms.Items.Count);
         }
 
-        // J8: each filter kind keeps exactly the rows inside its bounds, bounds included; rows are renumbered;
+        // Each filter kind keeps exactly the rows inside its bounds, bounds included; rows are renumbered;
         // every filter starts again from all rows loaded.
         [Fact]
         public void Data_filter_keeps_the_rows_inside_each_kind_of_bound()
@@ -140,7 +140,7 @@ namespace SyroLor.Tests
             Check("checkBoxHumFilterData", false);
         }
 
-        // J8: two kinds together, an empty start of a range, and a start after the end refused with the table kept.
+        // Two kinds together, an empty start of a range, and a start after the end refused with the table kept.
         [Fact]
         public void Data_filter_combines_kinds_and_refuses_a_start_after_the_end()
         {
@@ -157,7 +157,7 @@ namespace SyroLor.Tests
             Assert.Equal(new[] { "20", "30", "25" }, Column(Data, 1));
         }
 
-        // J7 and J8: averaging groups rows by row count ÷ Form1.averageValue; each group's means, with its last row's time and date.
+        // Averaging groups rows by row count ÷ Form1.averageValue; each group's means, with its last row's time and date.
         [Fact]
         public void Averaging_gives_each_groups_means()
         {
@@ -171,7 +171,7 @@ namespace SyroLor.Tests
             Assert.Equal(new[] { "1404/05/01", "1404/05/03", "1404/05/04" }, Column(Data, 4));
         }
 
-        // J9: the alarm filter by date and by time, bounds included.
+        // The alarm filter by date and by time, bounds included.
         [Fact]
         public void Alarm_filter_keeps_the_alarms_inside_the_date_and_time_bounds()
         {
