@@ -109,7 +109,7 @@ namespace SyroLor
             this.buttonShowHexContent = new Button();
             this.groupBoxPrintData = new GroupBox();
             this.btnPrintPreview = new Button();
-            this.btnExportDataAsSCV = new Button();
+            this.btnExportDataAsCSV = new Button();
             this.btnDrawReport = new Button();
             this.groupBox4 = new GroupBox();
             this.btnExportAlarmAsCSV = new Button();
@@ -1093,7 +1093,7 @@ namespace SyroLor
             // 
             this.groupBoxPrintData.BackColor = Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(255)))));
             this.groupBoxPrintData.Controls.Add(this.btnPrintPreview);
-            this.groupBoxPrintData.Controls.Add(this.btnExportDataAsSCV);
+            this.groupBoxPrintData.Controls.Add(this.btnExportDataAsCSV);
             this.groupBoxPrintData.Controls.Add(this.btnDrawReport);
             this.groupBoxPrintData.Font = new Font("B Nazanin", 14F, FontStyle.Bold);
             this.groupBoxPrintData.Location = new Point(27, 880);
@@ -1117,18 +1117,18 @@ namespace SyroLor
             this.btnPrintPreview.UseVisualStyleBackColor = false;
             this.btnPrintPreview.Click += new System.EventHandler(this.btnPrintPreview_Click);
             // 
-            // btnExportDataAsSCV
+            // btnExportDataAsCSV
             // 
-            this.btnExportDataAsSCV.BackColor = SystemColors.ControlLightLight;
-            this.btnExportDataAsSCV.Enabled = false;
-            this.btnExportDataAsSCV.Font = new Font("B Nazanin", 14F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(178)));
-            this.btnExportDataAsSCV.Location = new Point(215, 56);
-            this.btnExportDataAsSCV.Name = "btnExportDataAsSCV";
-            this.btnExportDataAsSCV.Size = new Size(236, 60);
-            this.btnExportDataAsSCV.TabIndex = 25;
-            this.btnExportDataAsSCV.Text = "ذخیره جدول داده ها";
-            this.btnExportDataAsSCV.UseVisualStyleBackColor = false;
-            this.btnExportDataAsSCV.Click += new System.EventHandler(this.btnExportAsSCV_Click);
+            this.btnExportDataAsCSV.BackColor = SystemColors.ControlLightLight;
+            this.btnExportDataAsCSV.Enabled = false;
+            this.btnExportDataAsCSV.Font = new Font("B Nazanin", 14F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(178)));
+            this.btnExportDataAsCSV.Location = new Point(215, 56);
+            this.btnExportDataAsCSV.Name = "btnExportDataAsCSV";
+            this.btnExportDataAsCSV.Size = new Size(236, 60);
+            this.btnExportDataAsCSV.TabIndex = 25;
+            this.btnExportDataAsCSV.Text = "ذخیره جدول داده ها";
+            this.btnExportDataAsCSV.UseVisualStyleBackColor = false;
+            this.btnExportDataAsCSV.Click += new System.EventHandler(this.btnExportAsCSV_Click);
             // 
             // btnDrawReport
             // 
@@ -1383,7 +1383,7 @@ namespace SyroLor
         private Button buttonShowHexContent;
         private GroupBox groupBoxPrintData;
         private Button btnPrintPreview;
-        private Button btnExportDataAsSCV;
+        private Button btnExportDataAsCSV;
         private Button btnDrawReport;
         private GroupBox groupBox4;
         private Button btnExportAlarmAsCSV;

@@ -654,7 +654,7 @@ namespace SyroLor
 
 
 
-        private void btnExportAsSCV_Click(object sender, EventArgs e)
+        private void btnExportAsCSV_Click(object sender, EventArgs e)
         {
             try
             {
@@ -1092,7 +1092,7 @@ namespace SyroLor
             ReIndexListView(listViewData);
             if (listViewData.Items.Count > 1)
             {
-                btnExportDataAsSCV.Enabled = true;
+                btnExportDataAsCSV.Enabled = true;
             }
 
 
@@ -1878,7 +1878,7 @@ namespace SyroLor
                                 btnDrawChart.Enabled = true;
                                 btnPrintPreview.Enabled = true;
                                 btnDrawReport.Enabled = true;
-                                btnExportDataAsSCV.Enabled = true;
+                                btnExportDataAsCSV.Enabled = true;
                             }
                             else
                             {
@@ -1886,7 +1886,7 @@ namespace SyroLor
                                 btnDrawChart.Enabled = false;
                                 btnPrintPreview.Enabled = false;
                                 btnDrawReport.Enabled = false;
-                                btnExportDataAsSCV.Enabled = false;
+                                btnExportDataAsCSV.Enabled = false;
                             }
                             break;
 
@@ -2174,14 +2174,14 @@ namespace SyroLor
                     btnDrawChart.Enabled = true;
                     btnPrintPreview.Enabled = true;
                     btnDrawReport.Enabled = true;
-                    btnExportDataAsSCV.Enabled = true;
+                    btnExportDataAsCSV.Enabled = true;
                 }
                 else
                 {
                     btnDrawChart.Enabled = false;
                     btnPrintPreview.Enabled = false;
                     btnDrawReport.Enabled = false;
-                    btnExportDataAsSCV.Enabled = false;
+                    btnExportDataAsCSV.Enabled = false;
                 }
                 if (listViewAlarm.Items.Count > 1)
                 {
@@ -2981,7 +2981,7 @@ namespace SyroLor
                                 btnDrawChart.Enabled = true;
                                 btnPrintPreview.Enabled = true;
                                 btnDrawReport.Enabled = true;
-                                btnExportDataAsSCV.Enabled = true;
+                                btnExportDataAsCSV.Enabled = true;
                             }
                             else
                             {
@@ -2989,7 +2989,7 @@ namespace SyroLor
                                 btnDrawChart.Enabled = false;
                                 btnPrintPreview.Enabled = false;
                                 btnDrawReport.Enabled = false;
-                                btnExportDataAsSCV.Enabled = false;
+                                btnExportDataAsCSV.Enabled = false;
                             }
                             break;
 
@@ -3057,7 +3057,7 @@ namespace SyroLor
                                 btnDrawChart.Enabled = true;
                                 btnPrintPreview.Enabled = true;
                                 btnDrawReport.Enabled = true;
-                                btnExportDataAsSCV.Enabled = true;
+                                btnExportDataAsCSV.Enabled = true;
                             }
                             else
                             {
@@ -3065,7 +3065,7 @@ namespace SyroLor
                                 btnDrawChart.Enabled = false;
                                 btnPrintPreview.Enabled = false;
                                 btnDrawReport.Enabled = false;
-                                btnExportDataAsSCV.Enabled = false;
+                                btnExportDataAsCSV.Enabled = false;
                             }
                             break;
 

@@ -74,7 +74,7 @@ namespace SyroLor.Tests
 
             string saved = Path.Combine(folder, "saved.rdl");
             string message = null;
-            UI.Answer(() => UI.Click(form, "btnExportAsSCV_Click"), UI.FileDialog(saved), box => { message = UI.MessageText(box); box.Close(); });
+            UI.Answer(() => UI.Click(form, "btnExportAsCSV_Click"), UI.FileDialog(saved), box => { message = UI.MessageText(box); box.Close(); });
 
             Assert.Equal("فایل با موفقیت ذخیره شد.", message);
             Assert.Equal(System.IO.File.ReadAllLines(source), System.IO.File.ReadAllLines(saved));
