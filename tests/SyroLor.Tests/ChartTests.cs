@@ -65,10 +65,16 @@ namespace SyroLor.Tests
                 Assert.Equal(new DateTime(2025, 7, 23, 0, 15, 0), UI.Get<DateTime>(graph, "currentStartDate"));
                 Assert.Equal(new DateTime(2025, 7, 23, 2, 0, 0), UI.Get<DateTime>(graph, "currentEndDate"));
 
-                Rectangle plot = (Rectangle)typeof(Chart).GetProperty("PlotArea", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(temperature);
-                int y = plot.Top + plot.Height / 2;
-                UI.Call(temperature, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, plot.Left + plot.Width / 4, y, 0));
-                UI.Call(temperature, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, plot.Right - plot.Width / 4, y, 0));
+                // Drags across the middle half of a chart's plot area; gives the height it dragged at.
+                int DragAcross(Chart chart)
+                {
+                    var plot = (Rectangle)typeof(Chart).GetProperty("PlotArea", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(chart);
+                    int middle = plot.Top + plot.Height / 2;
+                    UI.Call(chart, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, plot.Left + plot.Width / 4, middle, 0));
+                    UI.Call(chart, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, plot.Right - plot.Width / 4, middle, 0));
+                    return middle;
+                }
+                int y = DragAcross(temperature);
                 Assert.True(humidity.ChartAreas[0].AxisX.ScaleView.IsZoomed);
                 Assert.Equal(temperature.ChartAreas[0].AxisX.ScaleView.ViewMinimum, humidity.ChartAreas[0].AxisX.ScaleView.ViewMinimum);
                 Assert.Equal("1404/05/01 00:45:00", UI.Get<string>(graph, "zoomedStartDateText"));
@@ -88,9 +94,7 @@ namespace SyroLor.Tests
                 var combined = UI.Get<Chart>(graph, "chartCombined");
                 Assert.Equal(8, combined.Series["دما"].Points.Count);
                 Assert.Equal(50.1, combined.Series["رطوبت"].Points[0].YValues[0]);
-                plot = (Rectangle)typeof(Chart).GetProperty("PlotArea", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(combined);
-                UI.Call(combined, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, plot.Left + plot.Width / 4, y, 0));
-                UI.Call(combined, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, plot.Right - plot.Width / 4, y, 0));
+                DragAcross(combined);
                 Assert.Equal("1404/05/01 00:45:00", UI.Get<string>(graph, "zoomedStartDateText"));
                 graph.Close();
             });

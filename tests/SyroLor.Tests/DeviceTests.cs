@@ -18,10 +18,15 @@ namespace SyroLor.Tests
         public Device()
         {
             UI.Click(Form, "btnStart_Click");
+            Connect();
+            UI.Pump(() => UI.Get<Button>(Form, "btnSend").Enabled);
+        }
+
+        public void Connect()
+        {
             Client = new TcpClient("127.0.0.1", 5000);
             Client.GetStream().ReadTimeout = 5000;
             Reader = new StreamReader(Client.GetStream(), Encoding.ASCII);
-            UI.Pump(() => UI.Get<Button>(Form, "btnSend").Enabled);
         }
 
         public void Send(string line)
@@ -76,8 +81,7 @@ namespace SyroLor.Tests
 
                 // The device reconnects before its old connection ends: the old one closing leaves the new one in use.
                 var old = device.Client;
-                device.Client = new TcpClient("127.0.0.1", 5000);
-                device.Reader = new StreamReader(device.Client.GetStream(), Encoding.ASCII);
+                device.Connect();
                 UI.Pump(() => false, 300);
                 old.Close();
                 UI.Pump(() => false, 300);
