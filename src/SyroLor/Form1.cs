@@ -169,7 +169,8 @@ namespace SyroLor
                 _cts?.Cancel();                 // اگر قبلی بود، قطعش کن
                 _cts = new CancellationTokenSource();
                 _listener = new TcpListener(IPAddress.Any, tcpPort);
-                _listener.Start();
+                try { _listener.Start(); }
+                catch (SocketException ex) { conState = DISCONNECTED; Append("Start error: " + ex.Message + "\r\n"); return; }
                 Append("Server Started\r\n");
                 this.BeginInvoke(new Action(() => btnStart.Text = "قطع ارتباط"));
                 this.BeginInvoke(new Action(() => labelConnectionState.Text = "...در حال اتصال"));
@@ -210,7 +211,7 @@ namespace SyroLor
                 this.BeginInvoke(new Action(() => textBoxStartDate.Enabled = true));
                 this.BeginInvoke(new Action(() => labelConnectionState.Text = "متصل"));
                 this.BeginInvoke(new Action(() => labelConnectionState.BackColor = Color.LimeGreen));
-                setWiFiSettingToolStripMenuItem.Enabled = true;
+                this.BeginInvoke(new Action(() => setWiFiSettingToolStripMenuItem.Enabled = true));
                 Append("Client connected\r\n");
 
                 var buf = new byte[4096];
@@ -1195,7 +1196,7 @@ namespace SyroLor
                 }
             }
 
-            ReIndexListView(listViewData);
+            ReIndexListView(reportItems);
         }
 
 
@@ -2304,6 +2305,7 @@ namespace SyroLor
             {
                 string[] lines = File.ReadAllLines(hexFilePath);
                 uint baseAddress = 0;
+                uint imageAddress = 0; // آدرس اولین بایت باینری
 
                 foreach (string line in lines)
                 {
@@ -2340,9 +2342,13 @@ namespace SyroLor
                                         if (hexPos + 2 <= line.Length)
                                         {
                                             byte dataByte = Convert.ToByte(line.Substring(hexPos, 2), 16);
-                                            dataList.Add(dataByte);
+                                            PutByte(dataList, ref imageAddress, fullAddress + (uint)i, dataByte);
 
 
+                                        }
+                                        else
+                                        {
+                                            return null; // خط ناقص
                                         }
                                     }
                                 }
@@ -2377,6 +2383,7 @@ namespace SyroLor
                     catch (Exception ex)
                     {
                         System.Diagnostics.Debug.WriteLine($"Error in line: {line}\n{ex.Message}");
+                        return null;
                     }
                 }
             }
@@ -2387,6 +2394,20 @@ namespace SyroLor
             }
 
             return dataList.ToArray();
+        }
+
+        // بایت را در جای آدرسش در باینری می‌گذارد؛ فاصله‌ها با 0xFF (حافظه پاک شده) پر می‌شوند
+        private static void PutByte(List<byte> image, ref uint imageAddress, uint address, byte value)
+        {
+            if (image.Count == 0) imageAddress = address;
+            if (address < imageAddress)
+            {
+                image.InsertRange(0, Enumerable.Repeat((byte)0xFF, (int)(imageAddress - address)));
+                imageAddress = address;
+            }
+            int index = (int)(address - imageAddress);
+            while (image.Count <= index) image.Add(0xFF);
+            image[index] = value;
         }
 
         private uint CalculateCRC32(byte[] data)
@@ -2546,6 +2567,7 @@ namespace SyroLor
             {
                 string[] lines = File.ReadAllLines(hexFilePath);
                 uint baseAddress = 0;
+                uint imageAddress = 0; // آدرس اولین بایت باینری
 
                 int lineNum = 0;
                 var debugInfo = new System.Text.StringBuilder();
@@ -2581,7 +2603,7 @@ namespace SyroLor
                         for (int i = 0; i < byteCount; i++)
                         {
                             byte dataByte = Convert.ToByte(line.Substring(9 + (i * 2), 2), 16);
-                            dataList.Add(dataByte);
+                            PutByte(dataList, ref imageAddress, fullAddress + (uint)i, dataByte);
                             totalBinaryBytes++;
                         }
                     }

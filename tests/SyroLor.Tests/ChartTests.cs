@@ -100,7 +100,7 @@ namespace SyroLor.Tests
             });
         }
 
-        // The daily report groups two days of 96 readings into 96 rows of means and prints the table's first and last dates.
+        // The daily report groups two days of 96 readings into 96 rows of means, numbered from 1, and prints the table's first and last dates.
         [Fact]
         public void Report_averages_two_days_into_96_rows()
         {
@@ -111,6 +111,7 @@ namespace SyroLor.Tests
                 Assert.Equal(96, report.Items.Count);
                 Assert.Equal("0.2", report.Items[0].SubItems[1].Text);    // (0.1 + 0.2) / 2, shown to one decimal as F1 gives
                 Assert.Equal("69.2", report.Items[95].SubItems[2].Text);  // (69.1 + 69.2) / 2
+                Assert.Equal("96", report.Items[95].Text);
                 Assert.Equal("00:30:00", report.Items[0].SubItems[3].Text);
                 Assert.Equal(96, UI.Get<Chart>(graph, "chartTemperature").Series["دما"].Points.Count);
                 Assert.Equal("1404/05/01", Form1.startDateReport);

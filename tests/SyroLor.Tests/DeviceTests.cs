@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Windows.Forms;
@@ -67,10 +68,23 @@ namespace SyroLor.Tests
     {
         static string[] Row(ListViewItem item) => item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
 
-        // Connecting starts the server; the device's connection enables reading; pressing again disconnects.
+        // With the port taken, connecting leaves the program disconnected, so the next press connects; connecting starts the server;
+        // the device's connection enables reading; pressing again disconnects.
         [Fact]
         public void Connect_enables_reading_and_pressing_again_disconnects()
         {
+            var taken = new TcpListener(IPAddress.Any, 5000);
+            taken.Start();
+            var refused = UI.ShowMain();
+            UI.Click(refused, "btnStart_Click");
+            taken.Stop();
+            UI.Click(refused, "btnStart_Click");
+            UI.Pump(() => UI.Get<Button>(refused, "btnStart").Text == "قطع ارتباط");
+            Assert.Equal("قطع ارتباط", UI.Get<Button>(refused, "btnStart").Text);
+            UI.Click(refused, "btnStart_Click");
+            UI.Pump(() => false, 200);
+            refused.Close();
+
             using (var device = new Device())
             {
                 var form = device.Form;
@@ -158,6 +172,24 @@ namespace SyroLor.Tests
                 });
                 Assert.Equal("Lab-2", device.Reader.ReadLine());
             }
+        }
+
+        // A firmware HEX file becomes the image its addresses give: a gap is erased flash (FF), a record out of order
+        // goes to its place; a broken line fails the whole file.
+        [Fact]
+        public void Hex_file_becomes_the_image_at_its_addresses_and_a_broken_line_fails_it()
+        {
+            string file = Path.GetTempFileName();
+            using (var form = new Form1())
+            {
+                File.WriteAllLines(file, new[] { ":020000040800F2", ":02001000AABB00", ":02000000CCDD00", ":00000001FF" });
+                byte[] image = (byte[])UI.Call(form, "HexToBinary", file);
+                Assert.Equal(new byte[] { 0xCC, 0xDD }.Concat(Enumerable.Repeat((byte)0xFF, 14)).Concat(new byte[] { 0xAA, 0xBB }), image);
+
+                File.WriteAllLines(file, new[] { ":02000000CCDD00", ":02000200ZZ0000" });
+                Assert.Null(UI.Call(form, "HexToBinary", file));
+            }
+            File.Delete(file);
         }
 
         // Error paths of a read: no start date is refused before anything is sent; short lines and lines that
