@@ -62,39 +62,41 @@ namespace SyroLor
         {
             try
             {
-                SaveFileDialog saveDialog = new SaveFileDialog();
-                saveDialog.Filter = "PDF Files (*.pdf)|*.pdf";
-                saveDialog.DefaultExt = "pdf";
-                saveDialog.FileName = string.Format("Print_{0:yyyyMMdd_HHmmss}.pdf", DateTime.Now);
-                saveDialog.Title = "ذخیره به عنوان PDF";
-
-                if (saveDialog.ShowDialog() == DialogResult.OK)
+                using (SaveFileDialog saveDialog = new SaveFileDialog())
                 {
-                    PrintDocument printDoc = this.Document;
-                    string originalPrinterName = printDoc.PrinterSettings.PrinterName;
+                    saveDialog.Filter = "PDF Files (*.pdf)|*.pdf";
+                    saveDialog.DefaultExt = "pdf";
+                    saveDialog.FileName = string.Format("Print_{0:yyyyMMdd_HHmmss}.pdf", DateTime.Now);
+                    saveDialog.Title = "ذخیره به عنوان PDF";
 
-                    try
+                    if (saveDialog.ShowDialog() == DialogResult.OK)
                     {
-                        // تنظیم تنظیمات چاپگر به PDF
-                        printDoc.PrinterSettings.PrinterName = "Microsoft Print to PDF";
-                        printDoc.PrinterSettings.PrintToFile = true;
-                        printDoc.PrinterSettings.PrintFileName = saveDialog.FileName;
+                        PrintDocument printDoc = this.Document;
+                        string originalPrinterName = printDoc.PrinterSettings.PrinterName;
 
-                        // چاپ بدون نمایش پیش‌نمایش
-                        printDoc.PrintController = new StandardPrintController();
-                        printDoc.Print();
+                        try
+                        {
+                            // تنظیم تنظیمات چاپگر به PDF
+                            printDoc.PrinterSettings.PrinterName = "Microsoft Print to PDF";
+                            printDoc.PrinterSettings.PrintToFile = true;
+                            printDoc.PrinterSettings.PrintFileName = saveDialog.FileName;
 
-                        MessageBox.Show(
-                            string.Format("فایل PDF با موفقیت در مسیر زیر ذخیره شد:\n{0}", saveDialog.FileName),
-                            "موفقیت",
-                            MessageBoxButtons.OK,
-                            MessageBoxIcon.Information);
-                    }
-                    finally
-                    {
-                        // بازگردانی تنظیمات اصلی چاپگر
-                        printDoc.PrinterSettings.PrinterName = originalPrinterName;
-                        printDoc.PrinterSettings.PrintToFile = false;
+                            // چاپ بدون نمایش پیش‌نمایش
+                            printDoc.PrintController = new StandardPrintController();
+                            printDoc.Print();
+
+                            MessageBox.Show(
+                                string.Format("فایل PDF با موفقیت در مسیر زیر ذخیره شد:\n{0}", saveDialog.FileName),
+                                "موفقیت",
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Information);
+                        }
+                        finally
+                        {
+                            // بازگردانی تنظیمات اصلی چاپگر
+                            printDoc.PrinterSettings.PrinterName = originalPrinterName;
+                            printDoc.PrinterSettings.PrintToFile = false;
+                        }
                     }
                 }
             }

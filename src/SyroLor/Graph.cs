@@ -72,7 +72,7 @@ namespace SyroLor
 
             if (settings.PrintQuality > 0)
             {
-                printDocument.DefaultPageSettings.PrinterSettings.DefaultPageSettings.PrinterResolution =
+                printDocument.DefaultPageSettings.PrinterResolution =
                     new PrinterResolution()
                     {
                         Kind = PrinterResolutionKind.Custom,
@@ -603,19 +603,26 @@ namespace SyroLor
             {
                 printTitle = txtTitle.Text;
             }
+
+            foreach (Control control in titleForm.Controls)
+                control.Font.Dispose();
+            titleForm.Font.Dispose();
+            titleForm.Dispose();
         }
 
         private void BtnPrint_Click(object sender, EventArgs e)
         {
             try
             {
-                PrintSettingsForm settingsForm = new PrintSettingsForm();
-                if (settingsForm.ShowDialog() == DialogResult.OK)
+                using (PrintSettingsForm settingsForm = new PrintSettingsForm())
                 {
-                    ApplyPrintSettings(settingsForm);
-                    printPreviewDialog.Document = printDocument;
-                    printPreviewDialog.WindowState = FormWindowState.Maximized;
-                    printPreviewDialog.ShowDialog();
+                    if (settingsForm.ShowDialog() == DialogResult.OK)
+                    {
+                        ApplyPrintSettings(settingsForm);
+                        printPreviewDialog.Document = printDocument;
+                        printPreviewDialog.WindowState = FormWindowState.Maximized;
+                        printPreviewDialog.ShowDialog();
+                    }
                 }
             }
             catch (Exception ex)
@@ -760,6 +767,8 @@ namespace SyroLor
             );
 
             g.DrawString(printTitle, titleFont, Brushes.Black, titleRect, titleFormat);
+            titleFont.Dispose();
+            titleFormat.Dispose();
 
             string todayGregorian = DateTime.Today.ToString("dd/MM/yyyy");
             RTC rtc = new RTC();
@@ -818,6 +827,8 @@ namespace SyroLor
             infoFormat.Alignment = StringAlignment.Far;
 
             g.DrawString(infoText, infoFont, Brushes.Gray, infoX, infoY, infoFormat);
+            infoFont.Dispose();
+            infoFormat.Dispose();
 
             float chartStartY = infoY + infoSize.Height + 20;
             float availableHeight = pageHeight - chartStartY - margin;
@@ -900,6 +911,7 @@ namespace SyroLor
             g.DrawString("نمودار رطوبت", titleFont, Brushes.Black, x, humStartY - 25);
             g.DrawImage(humBmp, x, humStartY, printWidth, printHeight);
             humBmp.Dispose();
+            titleFont.Dispose();
 
             e.HasMorePages = false;
         }

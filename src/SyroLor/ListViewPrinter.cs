@@ -47,38 +47,51 @@ namespace SyroLor
         public void ShowPrintPreviewWithTitleDialog()
         {
             // ابتدا فرم عنوان را باز می‌کنیم
-            TitleDialogForm titleForm = new TitleDialogForm();
-            if (titleForm.ShowDialog() == DialogResult.OK)
+            using (TitleDialogForm titleForm = new TitleDialogForm())
             {
-                // ذخیره عنوان استخراج شده
-                reportTitle = titleForm.EnteredTitle;
+                if (titleForm.ShowDialog() == DialogResult.OK)
+                {
+                    // ذخیره عنوان استخراج شده
+                    reportTitle = titleForm.EnteredTitle;
 
-                // اکنون به چاپ پیش‌نمایش برویم
-                ShowPrintPreview();
+                    // اکنون به چاپ پیش‌نمایش برویم
+                    ShowPrintPreview();
+                }
             }
         }
 
         public void ShowPrintPreview()
         {
-            settingsForm = new PrintSettingsForm();
-            if (settingsForm.ShowDialog() == DialogResult.OK)
+            using (settingsForm = new PrintSettingsForm())
             {
-                printerName = settingsForm.SelectedPrinterName;
-                paperSize = settingsForm.SelectedPaperSize;
-                isLandscape = settingsForm.IsLandscape;
-                printInColor = settingsForm.PrintInColor;
-                printQuality = settingsForm.PrintQuality;
-                pageMargins = settingsForm.PageMargins;
+                if (settingsForm.ShowDialog() == DialogResult.OK)
+                {
+                    printerName = settingsForm.SelectedPrinterName;
+                    paperSize = settingsForm.SelectedPaperSize;
+                    isLandscape = settingsForm.IsLandscape;
+                    printInColor = settingsForm.PrintInColor;
+                    printQuality = settingsForm.PrintQuality;
+                    pageMargins = settingsForm.PageMargins;
 
-                printDoc.PrinterSettings.PrinterName = printerName;
-                printDoc.DefaultPageSettings.PaperSize = paperSize;
-                printDoc.DefaultPageSettings.Landscape = isLandscape;
-                printDoc.DefaultPageSettings.Margins = pageMargins;
+                    printDoc.PrinterSettings.PrinterName = printerName;
+                    printDoc.DefaultPageSettings.PaperSize = paperSize;
+                    printDoc.DefaultPageSettings.Landscape = isLandscape;
+                    printDoc.DefaultPageSettings.Margins = pageMargins;
+                    if (printQuality > 0)
+                        printDoc.DefaultPageSettings.PrinterResolution = new PrinterResolution()
+                        {
+                            Kind = PrinterResolutionKind.Custom,
+                            X = printQuality,
+                            Y = printQuality
+                        };
 
-                PrintPreviewDialog previewDialog = new CustomPrintPreviewDialog();
-                previewDialog.Document = printDoc;
-                previewDialog.WindowState = FormWindowState.Maximized;
-                previewDialog.ShowDialog();
+                    using (PrintPreviewDialog previewDialog = new CustomPrintPreviewDialog())
+                    {
+                        previewDialog.Document = printDoc;
+                        previewDialog.WindowState = FormWindowState.Maximized;
+                        previewDialog.ShowDialog();
+                    }
+                }
             }
         }
 
@@ -107,13 +120,13 @@ namespace SyroLor
                     titleHeight += g.MeasureString(subTitle, titleFont).Height + 3;
 
                 // ارتفاع ردیف تاریخ چاپ
-                titleHeight += g.MeasureString("تاریخ چاپ:", footerFont).Height + 3;
+                titleHeight += g.MeasureString("تاریخ چاپ:", rowFont).Height + 3;
 
                 // ارتفاع ردیف تعداد کل داده‌ها
-                titleHeight += g.MeasureString("تعداد کل داده های ثبتی:", footerFont).Height + 10;
+                titleHeight += g.MeasureString("تعداد کل داده های ثبتی:", rowFont).Height + 10;
 
-                // ارتفاع خط جدا کننده
-                titleHeight += 5;
+                // ارتفاع خط جدا کننده و فاصله بین عنوان و هدر
+                titleHeight += 5 + 5;
 
                 // ارتفاع هدر جدول
                 headerHeight = g.MeasureString("نمونه متن", headerFont).Height + 8;
@@ -253,17 +266,18 @@ namespace SyroLor
 
                 centerFormat.FormatFlags |= StringFormatFlags.DirectionRightToLeft;
 
-                Font headerFont = new Font("B Nazanin", 10, FontStyle.Regular);
+                using (Font headerFont = new Font("B Nazanin", 10, FontStyle.Regular))
+                {
+                    g.DrawString(dateText, headerFont, brush,
+                        new RectangleF(x, titleY, width, 20), centerFormat);
+                    titleY += g.MeasureString(dateText, headerFont).Height + 3;
 
-                g.DrawString(dateText, headerFont, brush,
-                    new RectangleF(x, titleY, width, 20), centerFormat);
-                titleY += g.MeasureString(dateText, headerFont).Height + 3;
-
-                // تعداد کل داده‌ها
-                string totalText = string.Format("تعداد کل داده های ثبتی: {0}", listView.Items.Count);
-                g.DrawString(totalText, headerFont, brush,
-                    new RectangleF(x, titleY, width, 20), centerFormat);
-                titleY += g.MeasureString(totalText, headerFont).Height + 10;
+                    // تعداد کل داده‌ها
+                    string totalText = string.Format("تعداد کل داده های ثبتی: {0}", listView.Items.Count);
+                    g.DrawString(totalText, headerFont, brush,
+                        new RectangleF(x, titleY, width, 20), centerFormat);
+                    titleY += g.MeasureString(totalText, headerFont).Height + 10;
+                }
 
                 // خط جداکننده
                 using (Pen pen = new Pen(Color.Black, 1))

@@ -133,6 +133,9 @@ namespace SyroLor
                 cmbPaperSize.Items.Add(paperSize);
             }
 
+            // سایزهای کاغذ پرینتر انتخاب شده
+            cmbPrinter.SelectedIndexChanged += CmbPrinter_SelectedIndexChanged;
+
             this.Controls.Add(lblPaperSize);
             this.Controls.Add(cmbPaperSize);
             y += rowHeight;
@@ -335,17 +338,34 @@ namespace SyroLor
             chkColor.Checked = true;
         }
 
+        private void CmbPrinter_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string paperName = (cmbPaperSize.SelectedItem as PaperSize)?.PaperName;
+            cmbPaperSize.Items.Clear();
+            foreach (PaperSize paperSize in new PrinterSettings { PrinterName = cmbPrinter.SelectedItem.ToString() }.PaperSizes)
+            {
+                cmbPaperSize.Items.Add(paperSize);
+                if (paperSize.PaperName == paperName)
+                    cmbPaperSize.SelectedItem = paperSize;
+            }
+
+            if (cmbPaperSize.SelectedIndex == -1 && cmbPaperSize.Items.Count > 0)
+                cmbPaperSize.SelectedIndex = 0;
+        }
+
         private void BtnPrinterProperties_Click(object sender, EventArgs e)
         {
             if (cmbPrinter.SelectedItem != null)
             {
                 try
                 {
-                    PrintDialog dialog = new PrintDialog();
-                    dialog.PrinterSettings = new PrinterSettings();
-                    dialog.PrinterSettings.PrinterName = cmbPrinter.SelectedItem.ToString();
-                    if (dialog.ShowDialog() == DialogResult.OK)
-                        cmbPrinter.SelectedItem = dialog.PrinterSettings.PrinterName;
+                    using (PrintDialog dialog = new PrintDialog())
+                    {
+                        dialog.PrinterSettings = new PrinterSettings();
+                        dialog.PrinterSettings.PrinterName = cmbPrinter.SelectedItem.ToString();
+                        if (dialog.ShowDialog() == DialogResult.OK)
+                            cmbPrinter.SelectedItem = dialog.PrinterSettings.PrinterName;
+                    }
                 }
                 catch (Exception ex)
                 {

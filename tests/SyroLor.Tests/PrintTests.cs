@@ -27,9 +27,9 @@ namespace SyroLor.Tests
             using (var bitmap = new Bitmap(10, 10))
             using (Graphics g = Graphics.FromImage(bitmap))
             {
-                Font title = UI.Get<Font>(printer, "titleFont"), footer = UI.Get<Font>(printer, "footerFont");
-                UI.Set(printer, "titleHeight", g.MeasureString("گزارش", title).Height + 5 + g.MeasureString("تاریخ چاپ:", footer).Height + 3
-                                               + g.MeasureString("تعداد کل داده های ثبتی:", footer).Height + 10 + 5);
+                Font title = UI.Get<Font>(printer, "titleFont"), row = UI.Get<Font>(printer, "rowFont"), footer = UI.Get<Font>(printer, "footerFont");
+                UI.Set(printer, "titleHeight", g.MeasureString("گزارش", title).Height + 5 + g.MeasureString("تاریخ چاپ:", row).Height + 3
+                                               + g.MeasureString("تعداد کل داده های ثبتی:", row).Height + 10 + 5 + 5);
                 UI.Set(printer, "headerHeight", g.MeasureString("نمونه متن", UI.Get<Font>(printer, "headerFont")).Height + 8);
                 UI.Set(printer, "rowHeight", g.MeasureString("نمونه متن", UI.Get<Font>(printer, "rowFont")).Height + 4);
                 UI.Set(printer, "footerHeight", g.MeasureString("صفحه 1 از 1", footer).Height + 5);
@@ -83,14 +83,14 @@ namespace SyroLor.Tests
         }
 
         // Printing the data table asks its title, then the print settings with the printers installed;
-        // the printer chosen in its printer dialog becomes the settings' printer.
+        // the printer chosen in its printer dialog becomes the settings' printer; the preview prints at the chosen quality.
         [Fact]
         public void Table_print_asks_the_title_then_the_print_settings()
         {
             var form = UI.ShowMain();
             UI.Call(form, "addToListView", "23.5", "45.6", "10:15:00", "1405/09/19");
             string title = null, chosen = null, shown = null;
-            int printers = 0;
+            int printers = 0, resolution = 0;
             UI.Answer(() => UI.Click(form, "btnPrintPreview_Click"),
                 box =>
                 {
@@ -109,11 +109,20 @@ namespace SyroLor.Tests
                         UI.Get<Button>(print, "accept_button").PerformClick();
                     });
                     shown = (string)printer.SelectedItem;
-                    box.Close();
+                    UI.Get<ComboBox>(box, "cmbQuality").SelectedIndex = 1;
+                    UI.Click(box, "BtnOK_Click");
+                },
+                box =>
+                {
+                    var preview = Application.OpenForms.OfType<PrintPreviewDialog>().Single();
+                    resolution = preview.Document.DefaultPageSettings.PrinterResolution.X;
+                    if (box != preview) box.Close();   // Mono's "not implemented" message from the preview's page count
+                    preview.Close();
                 });
             Assert.Equal("گزارش", title);
             Assert.Equal(PrinterSettings.InstalledPrinters.Count, printers);
             Assert.Equal(chosen, shown);
+            Assert.Equal(300, resolution);
             form.Close();
         }
     }
