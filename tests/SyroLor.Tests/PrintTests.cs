@@ -31,7 +31,7 @@ namespace SyroLor.Tests
                 UI.Set(printer, "titleHeight", g.MeasureString("گزارش", title).Height + 5 + g.MeasureString("تاریخ چاپ:", row).Height + 3
                                                + g.MeasureString("تعداد کل داده های ثبتی:", row).Height + 10 + 5 + 5);
                 UI.Set(printer, "headerHeight", g.MeasureString("نمونه متن", UI.Get<Font>(printer, "headerFont")).Height + 8);
-                UI.Set(printer, "rowHeight", g.MeasureString("نمونه متن", UI.Get<Font>(printer, "rowFont")).Height + 4);
+                UI.Set(printer, "rowHeight", g.MeasureString("نمونه متن", row).Height + 4);
                 UI.Set(printer, "footerHeight", g.MeasureString("صفحه 1 از 1", footer).Height + 5);
             }
             UI.Set(printer, "pageMargins", new Margins(50, 50, 50, 50));
